@@ -97,12 +97,12 @@ namespace RALVOTRO
                         if (ReplacedCourses.Contains(StudentsList[i].CourseID))
                             {
                                 x = ReplacedCourses.IndexOf(StudentsList[i].CourseID);
-                                stringBuilder.Append(StudentsList[i].StudentID + "," + sourceKey + "," + CrossedCourses[x] + "," + "Enable" + "," + "Y");
+                                stringBuilder.Append(StudentsList[i].StudentID + "," + sourceKey + "," + CrossedCourses[x] + "," + "Enabled" + "," + "Y");
                                 stringBuilder.AppendLine();
                             }
                         else
                             {
-                                stringBuilder.Append(StudentsList[i].StudentID + "," + sourceKey + "," + StudentsList[i].CourseID + "," + "Enable" + "," + "Y");
+                                stringBuilder.Append(StudentsList[i].StudentID + "," + sourceKey + "," + StudentsList[i].CourseID + "," + "Enabled" + "," + "Y");
                                 stringBuilder.AppendLine();
                             }
                 
@@ -121,7 +121,7 @@ namespace RALVOTRO
             stringBuilder.AppendLine();
             for (int i = 0; i < StudentsList.Count; i++)
             {
-                stringBuilder.Append(StudentsList[i].StudentID + "," + sourceKey + "," + StudentsList[i].CourseID + "," + "Enable" + "," + "Y");
+                stringBuilder.Append(StudentsList[i].StudentID + "," + sourceKey + "," + StudentsList[i].CourseID + "," + "Enabled" + "," + "Y");
                 stringBuilder.AppendLine();
             }
 

@@ -120,7 +120,8 @@ namespace RALVOTRO
 
                     }
                 // Stores the last group, which the loop never closes because no later row reaches
-                // the else branch.
+                // the else branch. There is none when the first row's first field is empty.
+                if (temp == null) return;
                 tempCourseCode = tempCourseCode.TrimEnd(',');
                 CoursesCode.Add(tempCourseCode);
                 StudentsList.Add(StudentInfos);
@@ -203,7 +204,9 @@ namespace RALVOTRO
                 }
 
             }
-            // Classifies the final old group, which the loop leaves open.
+            // Classifies the final old group, which the loop leaves open. There is none when the
+            // old report is empty or its first row's first field is empty.
+            if (temp == null) return;
             if (!StudentsList.Contains(oStudentInfos))
             {
                 tempCourseCode = tempCourseCode.TrimEnd(',');

@@ -105,7 +105,9 @@ namespace RALVOTRO
                     }
 
                 }
-                // Stores the last group, which the loop never closes.
+                // Stores the last group, which the loop never closes. There is none when the first
+                // row's first field is empty.
+                if (temp == null) return;
                 tempCourseCode = tempCourseCode.TrimEnd(',');
                 CoursesCode.Add(tempCourseCode);
                 StudentsList.Add(StudentInfos);
@@ -175,7 +177,9 @@ namespace RALVOTRO
                 }
 
             }
-            // Classifies the final old group left open by the loop.
+            // Classifies the final old group left open by the loop. There is none when the old
+            // report is empty or its first row's first field is empty.
+            if (temp == null) return;
             if (!StudentsList.Contains(oStudentInfos))
             {
                 tempCourseCode = tempCourseCode.TrimEnd(',');

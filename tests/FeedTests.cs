@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using RALVOTRO;
 using Xunit;
 
@@ -84,6 +85,14 @@ namespace Feeds.Tests
                 "s2,SK,MATH101_202410,Enabled,Y",
                 "s9,SK,MATH101_202410,Disabled,Y" }, Read("enrollments"));
             Assert.Equal(Read("report"), Read("old"));
+
+            // A blank first line stores no student, in the report and then in the old report.
+            Write("report", "");
+            Run(Students, "");
+            Assert.Single(Read("users"));
+            Write("report", "s1,\"Lee\",\"Ann\",CS200_202410,1001");
+            Run(Students, "");
+            Assert.Equal("s1,SK,CS200_202410,Enabled,Y", Read("enrollments").Last());
         }
 
         [Fact]
@@ -118,6 +127,13 @@ namespace Feeds.Tests
                 "n1,SK,CLUB2,Disabled,Y",
                 "n2,SK,CLUB1,Disabled,Y" }, Read("enrollments"));
             Assert.Equal(Read("report"), Read("old"));
+
+            Write("report", "");
+            Run(UnAcadamicStudents, "");
+            Assert.Single(Read("users"));
+            Write("report", "n1,\"Ng\",\"Al\",CLUB1,2001,al@x.edu");
+            Run(UnAcadamicStudents, "");
+            Assert.Equal("n1,SK,CLUB1,Enabled,Y", Read("enrollments").Last());
         }
 
         [Fact]
@@ -127,9 +143,9 @@ namespace Feeds.Tests
             Run(Incomplete, CrossList());
             Assert.Equal(new[] {
                 "external_person_key,data_source_key,external_course_key,row_status,available_ind",
-                "1001,SK,MATH101_202410,Enable,Y",
-                "1002,SK,XL_MATHCS-202410,Enable,Y",
-                "1003,SK,MATH101_202410,Enable,Y" }, Read("enrollments"));
+                "1001,SK,MATH101_202410,Enabled,Y",
+                "1002,SK,XL_MATHCS-202410,Enabled,Y",
+                "1003,SK,MATH101_202410,Enabled,Y" }, Read("enrollments"));
             Assert.Equal(new[] {
                 "external_course_key,course_id,template_course_key,data_source_key,row_status,available_ind",
                 "MATH101_202410,MATH101_202410,BB_Template,SK,Enabled,Y",
@@ -206,7 +222,7 @@ namespace Feeds.Tests
                 "s1,SK,CS200_202410,Enabled,Y",
                 "u1,SK,CS200_202410,Enabled,Y,P",
                 "n1,SK,CS200_202410,Enabled,Y",
-                "1001,SK,CS200_202410,Enable,Y" };
+                "1001,SK,CS200_202410,Enabled,Y" };
             for (int feed = Courses; feed <= Incomplete; feed++)
             {
                 foreach (var name in new[] { "old", "users", "enrollments" })
