@@ -66,14 +66,12 @@ namespace RALVOTRO
 
         public void ReadCrossListFile()
         {
-            // Tab is character 9, so each cross-list line is split on tabs into the cross-listed
-            // ID and the ID it replaces.
-            int intASCII = 9;
-            char ch = Convert.ToChar(intASCII);
+            // Each cross-list line is split on tabs into the cross-listed ID and the ID it
+            // replaces.
             var crossList = File.ReadAllLines(crossCourses);
             foreach (string line in crossList)
             {
-                var cr = line.Split(ch);
+                var cr = line.Split('\t');
                 // The two lists stay index-aligned: the replaced ID at position n maps to the
                 // cross-listed ID at position n. A line with no tab throws an index error.
                 CrossedCourses.Add(cr[0]);

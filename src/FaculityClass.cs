@@ -77,14 +77,12 @@ namespace RALVOTRO
         public void ReadCrossListFile()
         {
 
-            int intASCII = 9;
-            char ch = Convert.ToChar(intASCII);
             var crossList = File.ReadAllLines(crossListPath);
             foreach (string line in crossList)
             {
                 // Tab-separated pairs form index-aligned lists, just as in CoursesClass. A line
                 // without a tab throws.
-                var cr = line.Split(ch);
+                var cr = line.Split('\t');
                 CrossedCourses.Add(cr[0]);
                 ReplacedCourses.Add(cr[1]);
             }

@@ -65,15 +65,12 @@ namespace RALVOTRO
         }
         public void ReadCrossListFile()
         {
-            // Character code 9 is the tab that separates the two cross-list columns.
-            int asciiValue = 9;
-            char character = Convert.ToChar(asciiValue);
         
             String[] inputXml = File.ReadAllLines(crossListPath);
             foreach (String element in inputXml)
             {
                  // A line without a tab gives one field, and the index 1 access below then throws.
-                 string[] courseNames = element.Split(character);
+                 string[] courseNames = element.Split('\t');
 
                  CrossedCourses.Add(courseNames[0]);
                  ReplacedCourses.Add(courseNames[1]);

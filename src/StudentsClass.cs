@@ -131,12 +131,10 @@ namespace RALVOTRO
         // Crosslist file
         public void ReadCrossListFile()
         {
-            int asciiValue = 9;
-            char character = Convert.ToChar(asciiValue);
             String[] inputXml= File.ReadAllLines(crossListPath);
                 foreach (String element in inputXml)
                 {
-                    string[] courseNames = element.Split(character);
+                    string[] courseNames = element.Split('\t');
 
                     CrossedCourses.Add(courseNames[0]);
                     ReplacedCourses.Add(courseNames[1]);
