@@ -47,8 +47,8 @@ namespace RALVOTRO
         /// </summary>
         public void readFiles()
         {
-            String[] inputXml = File.ReadAllLines(argosPath);
-            foreach (String element in inputXml)
+            String[] lines = File.ReadAllLines(argosPath);
+            foreach (String element in lines)
             {
                 string[] student = element.Split(',');
                 incompeleteStudents.StudentID = student[0];
@@ -66,8 +66,8 @@ namespace RALVOTRO
         public void ReadCrossListFile()
         {
         
-            String[] inputXml = File.ReadAllLines(crossListPath);
-            foreach (String element in inputXml)
+            String[] lines = File.ReadAllLines(crossListPath);
+            foreach (String element in lines)
             {
                  // A line without a tab gives one field, and the index 1 access below then throws.
                  string[] courseNames = element.Split('\t');

@@ -56,15 +56,15 @@ namespace RALVOTRO
         {
             string temp = null;
             string tempCourseCode = null;
-            String[] inputXml = File.ReadAllLines(argosPath);
+            String[] lines = File.ReadAllLines(argosPath);
             // File.ReadAllLines never returns null. An empty file leaves every list empty.
-            if (inputXml == null || inputXml.Length == 0)
+            if (lines == null || lines.Length == 0)
             {
                 
             }
             else
             {
-                foreach (String element in inputXml)
+                foreach (String element in lines)
                     {
                         string[] student = element.Split(',');
                         // check first line
@@ -131,8 +131,8 @@ namespace RALVOTRO
         // Crosslist file
         public void ReadCrossListFile()
         {
-            String[] inputXml= File.ReadAllLines(crossListPath);
-                foreach (String element in inputXml)
+            String[] lines= File.ReadAllLines(crossListPath);
+                foreach (String element in lines)
                 {
                     string[] courseNames = element.Split('\t');
 
@@ -147,8 +147,8 @@ namespace RALVOTRO
            
             string temp = null;
             string tempCourseCode = null;
-            String[] inputXml = File.ReadAllLines(oldfile);
-            foreach (String element in inputXml)
+            String[] lines = File.ReadAllLines(oldfile);
+            foreach (String element in lines)
             {
                 string[] student = element.Split(',');
                 // check first line

@@ -40,8 +40,8 @@ namespace RALVOTRO
         /// </summary>
         public void readFiles()
         {
-            String[] inputXml = File.ReadAllLines(path);
-            foreach (String element in inputXml)
+            String[] lines = File.ReadAllLines(path);
+            foreach (String element in lines)
             {
                 string[] faculity = element.Split(',');
                
@@ -74,8 +74,8 @@ namespace RALVOTRO
         public void ReadOld()
         {
 
-            String[] inputXml = File.ReadAllLines(oldfile);
-            foreach (String element in inputXml)
+            String[] lines = File.ReadAllLines(oldfile);
+            foreach (String element in lines)
             {
                 string[] faculity = element.Split(',');
 

@@ -44,16 +44,16 @@ namespace RALVOTRO
         {
             string temp = null;
             string tempCourseCode = null;
-            String[] inputXml = File.ReadAllLines(path);
+            String[] lines = File.ReadAllLines(path);
             
             // ReadAllLines never returns null. An empty file leaves the lists empty.
-            if (inputXml == null || inputXml.Length == 0)
+            if (lines == null || lines.Length == 0)
             {
                 
             }
             else
             {
-                foreach (String element in inputXml)
+                foreach (String element in lines)
                 {
                     string[] student = element.Split(',');
                     // check first line
@@ -120,8 +120,8 @@ namespace RALVOTRO
 
             string temp = null;
             string tempCourseCode = null;
-            String[] inputXml = File.ReadAllLines(oldfile);
-            foreach (String element in inputXml)
+            String[] lines = File.ReadAllLines(oldfile);
+            foreach (String element in lines)
             {
                 string[] student = element.Split(',');
                 // check first line
